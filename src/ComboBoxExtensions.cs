@@ -47,15 +47,14 @@ namespace TreeViewRadDropDownButtonControl
         private static void InitializeTreeView(DependencyObject d, DependencyPropertyChangedEventArgs args)
         {
             var combo = d as RadComboBox;
-            // The value is read once here and captured, so the handler keeps the setting current
-            // at attach time.
-            bool enable = Convert.ToBoolean(d.GetValue(EnableInnerTreeViewSelectionProperty));
             // Passing true makes the handler also run for selection events already marked handled
             // inside the list.
             if (combo != null) combo.AddHandler(RadTreeView.SelectionChangedEvent, new SelectionChangedEventHandler((sender, e) =>
             {
                 var tree = e.OriginalSource as RadTreeView;
                 var cmb = (RadComboBox) sender;
+                // The value is read at each pick, so every added handler follows the current setting.
+                bool enable = Convert.ToBoolean(d.GetValue(EnableInnerTreeViewSelectionProperty));
                 if (tree != null)
                 {
                     if (tree.SelectedItem != null)
@@ -72,11 +71,12 @@ namespace TreeViewRadDropDownButtonControl
 
                             else
                             {
+                                // The list stays open only for a parent with a positive Id; read
+                                // before the reset, which a two-way binding hands on to the tree.
+                                cmb.IsDropDownOpen = ((HeirarchicalTreeNode) tree.SelectedItem).Id > 0;
                                 // A parent clears the choice by setting a fresh node with Id 0,
                                 // which compares equal to any other Id 0 node.
                                 cmb.SelectedItem = new HeirarchicalTreeNode();
-                                // The list stays open only for a parent with a positive Id.
-                                cmb.IsDropDownOpen = ((HeirarchicalTreeNode) tree.SelectedItem).Id > 0;
                             }
                         }
                         else
@@ -96,8 +96,8 @@ namespace TreeViewRadDropDownButtonControl
 
 
         /// <summary>
-        /// Closes the list on any non-null tree selection, parent or leaf, regardless of the
-        /// property value.
+        /// Closes the list on any non-null tree selection, parent or leaf, while the property is
+        /// true.
         /// </summary>
         private static void InitializeTreeViewNew(DependencyObject d, DependencyPropertyChangedEventArgs args)
         {
@@ -110,7 +110,7 @@ namespace TreeViewRadDropDownButtonControl
 
                     if (tree != null)
                     {
-                        if (tree.SelectedItem != null)
+                        if (tree.SelectedItem != null && GetCloseOnSelection(combo))
                         {
                             combo.IsDropDownOpen = false;
                         }

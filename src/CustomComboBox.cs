@@ -39,7 +39,7 @@ namespace TreeViewRadDropDownButtonControl
                                                  // Selecting a leaf in the inner tree closes the
                                                  // list; parents keep it open so they can be
                                                  // expanded.
-                                                 if (!((HeirarchicalTreeNode)treeView.SelectedItem).Children.Any())
+                                                 if (treeView.SelectedItem != null && !((HeirarchicalTreeNode)treeView.SelectedItem).Children.Any())
                                                  {
                                                      IsDropDownOpen = false;
                                                  }
