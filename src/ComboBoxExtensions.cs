@@ -37,7 +37,7 @@ namespace TreeViewRadDropDownButtonControl
 
 
         public static readonly DependencyProperty CloseOnSelectionProperty =
-            DependencyProperty.RegisterAttached("CloseOnSelection", typeof(bool), typeof(ComboBoxExtensions), new PropertyMetadata(InitializeTreeViewNew));
+            DependencyProperty.RegisterAttached("CloseOnSelection", typeof(bool), typeof(ComboBoxExtensions), new PropertyMetadata(InitializeCloseOnSelection));
 
 
         /// <summary>
@@ -99,7 +99,7 @@ namespace TreeViewRadDropDownButtonControl
         /// Closes the list on any non-null tree selection, parent or leaf, while the property is
         /// true.
         /// </summary>
-        private static void InitializeTreeViewNew(DependencyObject d, DependencyPropertyChangedEventArgs args)
+        private static void InitializeCloseOnSelection(DependencyObject d, DependencyPropertyChangedEventArgs args)
         {
 
             var combo = d as RadComboBox;
